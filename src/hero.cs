@@ -417,10 +417,8 @@ public class hero : MonoBehaviour {
 				// The miss sound plays once for each out-of-range enemy, so several can overlap.
 				audio.PlayOneShot(AttackNo);
 			}
-			
+		}
 
-			// Babies are searched and hit inside the enemy loop, so each baby in range is hit once
-			// per enemy present. With no enemies, babies are never hit.
 			obj_babys=GameObject.FindGameObjectsWithTag("Baby");
 			for(int j=0;j<obj_babys.Length;j++)
 				{
@@ -436,7 +434,6 @@ public class hero : MonoBehaviour {
 					}	
 				}			
 
-		}
 		
 	
 	}
@@ -461,7 +458,7 @@ public class hero : MonoBehaviour {
 			{
 				audio.PlayOneShot(AttackNo);
 			}
-
+		}
 			obj_babys=GameObject.FindGameObjectsWithTag("Baby");
 			for(int j=0;j<obj_babys.Length;j++)
 			{
@@ -477,7 +474,6 @@ public class hero : MonoBehaviour {
 				}	
 			}			
 			
-		}
 	
 		
 	}
