@@ -49,8 +49,7 @@ namespace UnityEngine
 				}
 			Call("OnGUI");
 			foreach (Doomed item in doomed.ToArray())
-				if (Time.time >= item.at) Remove(item.target);
-			doomed.RemoveAll(item => Time.time >= item.at);
+				if (Time.time >= item.at && doomed.Remove(item)) Remove(item.target);
 			routines.RemoveAll(routine => !routine.owner.gameObject.inScene);
 			repeating.RemoveAll(call => !call.owner.gameObject.inScene);
 			mouseDown = mouseUp = -1;
