@@ -1,4 +1,4 @@
-// Jobs 9 to 11: enemies chase, attack, take hits and skills, drop a pickup and die; the boss ends the level.
+// Enemies chase, attack, take hits and skills, drop a pickup and die; the boss ends the level.
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 5 to 8: the hero's moves, swings, skills, health and death.
+// The hero's moves, swings, skills, health and death.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 12 to 19: pickups, the chest, the spawn trigger, the goal, the scene buttons, the camera and the mouse.
+// Pickups, the chest, the spawn trigger, the goal, the scene buttons, the camera and the mouse.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 1 to 4 and 20: the start menu (receiver), its save and shop, and the advert.
+// The start menu (receiver), its save and shop, and the advert.
 using System;
 using System.IO;
 using UnityEngine;
