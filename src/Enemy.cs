@@ -66,10 +66,10 @@ public class Enemy : MonoBehaviour {
 			attack_bool=false;
 								}
 	}
-	void ReceiveInjure(int a)
+	void ReceiveInjure(int damage)
 	{
-		enemy_1Hp=enemy_1Hp-a;
-		print("intjurt"+a);
+		enemy_1Hp=enemy_1Hp-damage;
+		print("intjurt"+damage);
 	}
 	void ReceiverToAttack()
 	{

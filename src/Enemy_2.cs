@@ -124,22 +124,22 @@ public class Enemy_2 : MonoBehaviour {
 				attack_bool=false;
 		}
 	}
-	void ReceiveInjure(int a)
+	void ReceiveInjure(int damage)
 	{
-		enemy_1Hp=enemy_1Hp-a;
-		print("intjurt"+a);
+		enemy_1Hp=enemy_1Hp-damage;
+		print("intjurt"+damage);
 	}
 	void ReceiverToAttack()
 	{
 		animation.CrossFade("attack");
 	}
-	void ReceiveJinengInjure1(int a)
+	void ReceiveJinengInjure1(int damage)
 	{
-		enemy_1Hp=enemy_1Hp-a;
+		enemy_1Hp=enemy_1Hp-damage;
 	}
-	void ReceiveJinengInjure2(int a)
+	void ReceiveJinengInjure2(int damage)
 	{
-		enemy_1Hp=enemy_1Hp-a;
+		enemy_1Hp=enemy_1Hp-damage;
 		// Skill 2 pushes the enemy 4 units backward along its own facing.
 		this.transform.Translate(-Vector3.forward*4.0f);
 	}

@@ -504,11 +504,11 @@ public class hero : MonoBehaviour {
 		}
 		
 
-	void RecriverInjurt_enemy1(int a)
+	void RecriverInjurt_enemy1(int damage)
 	{
 		// The damage amount comes from the sender. Clamping and death are handled in Update and
 		// FixedUpdate.
-		heroHp-=a;
+		heroHp-=damage;
 
 	}
 }
