@@ -19,13 +19,13 @@ public class addEnmey : MonoBehaviour {
 	void Update () {
 	
 	}
-	void OnTriggerEnter(Collider a){
+	void OnTriggerEnter(Collider other){
 		// addOrno makes this a one-time spawn trigger.
 		if(addOrno){
 			for(int i=0;i<enemy.Length;i++){
 				
 				// Only the Hero triggers spawning; other colliders are ignored.
-				if(a.collider.gameObject.name=="Hero"){
+				if(other.collider.gameObject.name=="Hero"){
 					GameObject gg;
 					// Enemy i is placed 5*i along x and 5*(i+1)+5 along z, e.g. i=1 sits at +5 x
 					// and +15 z.

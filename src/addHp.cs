@@ -12,8 +12,8 @@ public class addHp : MonoBehaviour {
 	void Update () {
 		
 	}
-	void  OnTriggerEnter (Collider  a){		
-		if(a.gameObject.name=="Hero"){
+	void  OnTriggerEnter (Collider  other){		
+		if(other.gameObject.name=="Hero"){
 			// No cap is applied here; HP may exceed its maximum.
 			heroScript.heroHp+=30;
 			audio.PlayOneShot(addHpClip);

@@ -12,8 +12,8 @@ public class addMp : MonoBehaviour {
 	void Update () {
 		
 	}
-	void  OnTriggerEnter (Collider  a){		
-		if(a.gameObject.name=="Hero"){
+	void  OnTriggerEnter (Collider  other){		
+		if(other.gameObject.name=="Hero"){
 			// No cap on mana; re-entering within 0.3 s adds again.
 			heroScript.heroMp+=30;
 			audio.PlayOneShot(addMpClip);

@@ -9,12 +9,12 @@ public class collider_Camera : MonoBehaviour {
 	
 	}
 	
-	void OnCollisionEnter(Collision abox){
+	void OnCollisionEnter(Collision collision){
 		
 		print("fuck");
 		// Hitting the named object pulls the camera in by one; anything else pushes it out, capped
 		// at 8.
-		if (abox.collider.gameObject.name == aa.gameObject.name){
+		if (collision.collider.gameObject.name == aa.gameObject.name){
 				
 			// No lower bound; repeated hits can drive distance to zero or below.
 			followJS.distance --;

@@ -14,8 +14,8 @@ public class gold : MonoBehaviour {
 		//在update(帧更新)里面播放动画
 		animation.Play("gold_rotate");
 	}
-	void  OnTriggerEnter (Collider  a){		
-		if(a.gameObject.name=="Hero"){
+	void  OnTriggerEnter (Collider  other){		
+		if(other.gameObject.name=="Hero"){
 			heroScript.goldnumber+=100;
 			// Gold is saved immediately, so it survives the scene change.
 			PlayerPrefs.SetInt("GoldNumber",heroScript.goldnumber);

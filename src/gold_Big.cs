@@ -14,8 +14,8 @@ public class gold_Big : MonoBehaviour {
 		//在update(帧更新)里面播放动画
 		animation.Play("gold_rotate");
 	}
-	void  OnTriggerEnter (Collider  a){		
-		if(a.gameObject.name=="Hero"){
+	void  OnTriggerEnter (Collider  other){		
+		if(other.gameObject.name=="Hero"){
 			// Big gold is worth 1000, ten times a normal coin.
 			heroScript.goldnumber+=1000;
 			// Saved at once under the same key as normal gold.
