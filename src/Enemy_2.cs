@@ -56,24 +56,24 @@ public class Enemy_2 : MonoBehaviour {
 
 			}
 			if(getgold){
-				int a;
+				int drop;
 				// Range(0,4) yields 0 to 3: 0 gives gold, 1 mana, 2 or 3 health, so health drops
 				// half the time.
-				a=Random.Range(0,4);
-				if(a==0)
+				drop=Random.Range(0,4);
+				if(drop==0)
 				{
 					clone=Instantiate(gold)as GameObject;
 					// Pickups spawn at height 1 regardless of the enemy's own height.
 					clone.transform.position=new Vector3(gameObject.transform.position.x,1.0f,gameObject.transform.position.z);
 					getgold=false;
 				}
-				if(a>1)
+				if(drop>1)
 				{
 					clone=Instantiate(addHp)as GameObject;
 					clone.transform.position=new Vector3(gameObject.transform.position.x,1.0f,gameObject.transform.position.z);
 					getgold=false;
 				}
-				if(a==1)
+				if(drop==1)
 				{
 					clone=Instantiate(addMp)as GameObject;
 					clone.transform.position=new Vector3(gameObject.transform.position.x,1.0f,gameObject.transform.position.z);

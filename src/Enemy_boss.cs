@@ -56,21 +56,21 @@ public class Enemy_boss : MonoBehaviour {
 			}
 			// Same drop table as Enemy_2: 0 gold, 1 mana, 2 or 3 health.
 			if(getgold){
-				int a;
-				a=Random.Range(0,4);
-				if(a==0)
+				int drop;
+				drop=Random.Range(0,4);
+				if(drop==0)
 				{
 					clone=Instantiate(gold)as GameObject;
 					clone.transform.position=new Vector3(gameObject.transform.position.x,1.0f,gameObject.transform.position.z);
 					getgold=false;
 				}
-				if(a>1)
+				if(drop>1)
 				{
 					clone=Instantiate(addHp)as GameObject;
 					clone.transform.position=new Vector3(gameObject.transform.position.x,1.0f,gameObject.transform.position.z);
 					getgold=false;
 				}
-				if(a==1)
+				if(drop==1)
 				{
 					clone=Instantiate(addMp)as GameObject;
 					clone.transform.position=new Vector3(gameObject.transform.position.x,1.0f,gameObject.transform.position.z);

@@ -26,12 +26,12 @@ public class addEnmey : MonoBehaviour {
 				
 				// Only the Hero triggers spawning; other colliders are ignored.
 				if(other.collider.gameObject.name=="Hero"){
-					GameObject gg;
+					GameObject clone;
 					// Enemy i is placed 5*i along x and 5*(i+1)+5 along z, e.g. i=1 sits at +5 x
 					// and +15 z.
-					gg=(GameObject)Instantiate(enemy[i],new Vector3(this.gameObject.transform.position.x+5*i,this.gameObject.transform.position.y,this.gameObject.transform.position.z+5.0f+5*(i+1)),this.gameObject.transform.rotation);
+					clone=(GameObject)Instantiate(enemy[i],new Vector3(this.gameObject.transform.position.x+5*i,this.gameObject.transform.position.y,this.gameObject.transform.position.z+5.0f+5*(i+1)),this.gameObject.transform.rotation);
 				// Every prefab must carry Enemy_2, or this throws.
-				gg.GetComponent<Enemy_2>().panel1=panel1;
+				clone.GetComponent<Enemy_2>().panel1=panel1;
 				addOrno=false;
 				
 				}
